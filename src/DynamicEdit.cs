@@ -572,7 +572,6 @@ namespace FenteRa
             {
                 e.Cancel = false;
                 this.contextMenuStrip1.Enabled = true;
-                this.contextMenuStrip1.Show();
             }
         }
 
