@@ -189,10 +189,10 @@ namespace FenteRa
 
             //绘制竖向标尺
             List<double> rodY = GetRodY();
-            // The loop stops at Count - 2, so the last entry of rodY is never used as the top of a
-            // segment; it only marks the end of one. Together with the check for Count - 3 below,
+            // The loop stops at Count - 1, so the last entry of rodY is never used as the top of a
+            // segment; it only marks the end of one. Together with the check for Count - 2 below,
             // this gives one label per tick.
-            for (int i = 0; i < rodY.Count - 2; i++)
+            for (int i = 0; i < rodY.Count - 1; i++)
             {
                 HatchBrush rodBrush = new HatchBrush(HatchStyle.Trellis, Color.Gray, Color.Black);
                 if (i % 2 != 0)
@@ -206,7 +206,7 @@ namespace FenteRa
                 // step with the 2-unit spacing used in GetRodY.
                 g.DrawString(((-i * 2 + Math.Round(m_Top, 0)).ToString("F1")), f2, sb,
                     (float)(0.1 * this.Width) + 1.0f * f.Size + m_imgX, (float)rodY[i] - f.Size / 2f + m_imgY, StringFormat.GenericTypographic);
-                if (i == rodY.Count - 3)
+                if (i == rodY.Count - 2)
                     g.DrawString(((-(i + 1) * 2 + Math.Round(m_Top, 0)).ToString("F1")), f, sb,
                         (float)(0.1 * this.Width) + 1.0f * f.Size + m_imgX, (float)rodY[i + 1] - f.Size / 2f + m_imgY, StringFormat.GenericTypographic);
             }
