@@ -1,0 +1,47 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace FenteRa
+{
+    public partial class HoleEditDlg : FormBase
+    {
+        public HoleEditDlg()
+        {
+            InitializeComponent();
+        }
+
+        private void 确定Button_Click(object sender, EventArgs e)
+        {
+            // Fields 0-3 of a hole's info line, in file order.
+            string[] names = { "holeElev", "waterElev", "hole_X", "hole_Y" };
+            string[] titles = { "孔口标高", "水位标高", "X坐标", "Y坐标" };
+            double[] values = new double[4];
+            for (int i = 0; i < 4; i++)
+            {
+                try
+                {
+                    GetControlTextToDouble(names[i], ref values[i]);
+                }
+                catch (FormatException)
+                {
+                    MessageBox.Show(titles[i] + "必须为数字", "孔点信息");
+                    return;
+                }
+            }
+
+            // The selected hole's info line, indexed as 孔点信息ToolStripMenuItem_Click reads it.
+            DynamicEdit owner = (DynamicEdit)this.Owner;
+            Point selected = owner.GetSelectedLayer();
+            string[] line = owner.GetList()[selected.X * (owner.GetLayerCount() + 2) + 1];
+            for (int i = 0; i < 4; i++)
+            {
+                line[i] = values[i].ToString();
+            }
+            owner.SaveData2File();
+            owner.RefreshData();
+            owner.ReDrawData();
+            this.Close();
+        }
+    }
+}
