@@ -13,19 +13,19 @@ namespace FenteRa
 
         private void 确定Button_Click(object sender, EventArgs e)
         {
-            // Fields 0-3 of a hole's info line, in file order.
-            string[] names = { "holeElev", "waterElev", "hole_X", "hole_Y" };
-            string[] titles = { "孔口标高", "水位标高", "X坐标", "Y坐标" };
+            // Fields 0-3 of a hole's info line, in file order, each with its label.
+            TextBox[] boxes = { holeElev, waterElev, hole_X, hole_Y };
+            Label[] labels = { label1, label2, label3, label4 };
             double[] values = new double[4];
             for (int i = 0; i < 4; i++)
             {
                 try
                 {
-                    GetControlTextToDouble(names[i], ref values[i]);
+                    GetControlTextToDouble(boxes[i].Name, ref values[i]);
                 }
                 catch (FormatException)
                 {
-                    MessageBox.Show(titles[i] + "必须为数字", "孔点信息");
+                    MessageBox.Show(labels[i].Text + "必须为数字", "孔点信息");
                     return;
                 }
             }
