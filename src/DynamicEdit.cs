@@ -109,6 +109,9 @@ namespace FenteRa
                         // apart by pattern as well as by colour.
                         g.FillPolygon(hb[j % 3], point);
                     }
+                    hb1.Dispose();
+                    hb2.Dispose();
+                    hb3.Dispose();
                 }
 
                 // The outline is drawn again after the bands have been filled, so the fill does
@@ -173,18 +176,19 @@ namespace FenteRa
                                 RectangleF numberCircle = new RectangleF(
                                     numLocation.X - 0.6f * f.Size, numLocation.Y - 0.25f * f.Size,
                                     f.Size * 1.8f, f.Size * 1.8f);
-                                g.DrawEllipse(new Pen(Color.Silver, 1.0f), numberCircle);
+                                g.DrawEllipse(Pens.Silver, numberCircle);
                             }
                             else if ((j + 1) >= 10 && (j + 1) < 100)
                             {
                                 RectangleF numberCircle = new RectangleF(
                                     numLocation.X - 0.2f * f.Size, numLocation.Y - 0.25f * f.Size,
                                     f.Size * 1.8f, f.Size * 1.8f);
-                                g.DrawEllipse(new Pen(Color.Silver, 1.0f), numberCircle);
+                                g.DrawEllipse(Pens.Silver, numberCircle);
                             }
                         }
                     }
                 }
+                numsFont.Dispose();
             }
 
             //绘制竖向标尺
@@ -207,8 +211,9 @@ namespace FenteRa
                 g.DrawString(((-i * 2 + Math.Round(m_Top, 0)).ToString("F1")), f2, sb,
                     (float)(0.1 * this.Width) + 1.0f * f.Size + m_imgX, (float)rodY[i] - f.Size / 2f + m_imgY, StringFormat.GenericTypographic);
                 if (i == rodY.Count - 2)
-                    g.DrawString(((-(i + 1) * 2 + Math.Round(m_Top, 0)).ToString("F1")), f, sb,
+                    g.DrawString(((-(i + 1) * 2 + Math.Round(m_Top, 0)).ToString("F1")), f2, sb,
                         (float)(0.1 * this.Width) + 1.0f * f.Size + m_imgX, (float)rodY[i + 1] - f.Size / 2f + m_imgY, StringFormat.GenericTypographic);
+                rodBrush.Dispose();
             }
 
             //绘制孔间距线条
@@ -237,7 +242,13 @@ namespace FenteRa
                     (float)holeWidth, (float)HighLight);
                 g.DrawRectangle(p, GetOffsetX1(mouseRegionOfHole) + m_imgX, GetOffsetY(mouseRegionOfHole, mouseRegionOfLayer) + m_imgY,
                     (float)holeWidth, (float)HighLight);
+                p.Dispose();
             }
+            p1.Dispose();
+            p2.Dispose();
+            sb.Dispose();
+            f.Dispose();
+            f2.Dispose();
         }
 
         public void SetMouseRegion(int x, int y)
@@ -451,6 +462,7 @@ namespace FenteRa
                 ctl.Key.Width = (int)((double)ctl.Value.Width * wScale);
                 ctl.Key.Height = (int)((double)ctl.Value.Height * hScale);
             }
+            SetWidthAndDistance();
             this.Invalidate();
             base.OnResize(e);
         }
@@ -590,6 +602,7 @@ namespace FenteRa
                     Convert.ToDouble(dataList[mouseRegionOfHole * (m_layerCount + 2) + 2 + mouseRegionOfLayer][i]));
             }
             dlg.ShowDialog();
+            dlg.Dispose();
         }
 
         private void 孔点信息ToolStripMenuItem_Click(object sender, EventArgs e)
@@ -605,6 +618,7 @@ namespace FenteRa
             dlg.hole_Y.Text = string.Format("{0:F2}",
                 Convert.ToDouble(dataList[mouseRegionOfHole * (m_layerCount + 2) + 1][3]));
             dlg.ShowDialog();
+            dlg.Dispose();
         }
 
         private void InitData()
@@ -639,8 +653,7 @@ namespace FenteRa
         public void SaveData2File()
         {
             string path = AppDomain.CurrentDomain.BaseDirectory + "DynamicEditData.DE";
-            FileStream fs = new FileStream(path, FileMode.Create, FileAccess.Write, FileShare.None);
-            StreamWriter sw = new StreamWriter(fs, Encoding.Default);
+            StringWriter sw = new StringWriter();
             string str = "";
             // The header line is written first, so the layout stays readable by InitHoles and the
             // per-hole block offsets are preserved.
@@ -674,15 +687,15 @@ namespace FenteRa
                 // block size.
                 sw.WriteLine();
             }
-            sw.Close();
+            File.WriteAllText(path, sw.ToString(), Encoding.Default);
             sw.Dispose();
         }
 
         private void DynamicEdit_Load(object sender, EventArgs e)
         {
             string path = AppDomain.CurrentDomain.BaseDirectory + "DynamicEditData.DE";
-            FileStream fs = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.None);
-            InitHoles(fs);
+            using (FileStream fs = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.None))
+                InitHoles(fs);
             InitData();
         }
 
