@@ -37,9 +37,11 @@ namespace FenteRa
                 object cell = dataGridView1.Rows[i].Cells[1].Value;
                 values[i] = cell == null ? "" : cell.ToString().Trim();
                 double d;
-                if (values[i] == "" || (i > 0 && !double.TryParse(values[i], out d)))
+                // The file separates fields by spaces, so a name that holds one would shift the
+                // fields of its line when the file is read again.
+                if (values[i] == "" || (i == 0 && values[i].Contains(" ")) || (i > 0 && !double.TryParse(values[i], out d)))
                 {
-                    MessageBox.Show(dataGridView1.Rows[i].Cells[0].Value + (i == 0 ? "不能为空" : "必须为数字"), "修改土层");
+                    MessageBox.Show(dataGridView1.Rows[i].Cells[0].Value + (i == 0 ? "不能为空或含空格" : "必须为数字"), "修改土层");
                     return;
                 }
             }

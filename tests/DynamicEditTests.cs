@@ -197,6 +197,9 @@ namespace FenteRa.Tests
             {
                 var cells = ((LayerEditDlg)f).dataGridView1.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1]).ToList();
                 shown = cells.Select(c => (string)c.Value).ToArray();
+                cells[0].Value = "Silty Clay";
+                RefusedOnOk(f);
+                cells[0].Value = "SiltyClay";
                 cells[1].Value = "3,1x";
                 RefusedOnOk(f);
                 cells[1].Value = "3.10";
