@@ -62,13 +62,12 @@ namespace FenteRa
             for (int i = 0; i < m_holeCount; i++)
             {
                 float x1 = GetOffsetX1(i);
-                double d2 = (double)this.ClientRectangle.Height;
                 float y1 = GetOffsetY(i, 0);
                 float x2 = GetOffsetX2(i);
                 float y2 = GetOffsetY(i, m_layerCount);
                 // The hole height uses the same 0.7*height/(m_Top - m_Bottom) scale as GetOffsetY,
                 // so the rectangle meets the first and last layer lines exactly.
-                double holeHi = (m_elevs[i, 0] - m_elevs[i, m_layerCount]) * 0.7 * d2 / d1;
+                double holeHi = (m_elevs[i, 0] - m_elevs[i, m_layerCount]) * 0.7 * this.ClientRectangle.Height / d1;
 
                 for (int j = 0; j < m_layerCount + 1; j++)
                 {
@@ -130,17 +129,15 @@ namespace FenteRa
             //绘制孔号与标高
             for (int i = 0; i < m_holeCount; i++)
             {
-                Font numsFont = new Font("宋体", 12.0F);
-                float bottomDistance = (float)this.ClientRectangle.Height;
                 PointF numberLocation = new PointF(
-                    (GetOffsetX1(i) + GetOffsetX2(i)) / 2f - (float)f.Size + 1.0f + m_imgX,
-                    bottomDistance * 0.15f + m_imgY);
+                    (GetOffsetX1(i) + GetOffsetX2(i)) / 2f - f.Size + 1.0f + m_imgX,
+                    this.ClientRectangle.Height * 0.15f + m_imgY);
                 g.DrawString("#" + i, f, sb, numberLocation.X, numberLocation.Y, StringFormat.GenericTypographic);
                 g.DrawLine(p1,
-                    numberLocation.X - 0.5f * (float)f.Size, numberLocation.Y + f.GetHeight(),
-                    numberLocation.X + 2.5f * (float)f.Size, numberLocation.Y + f.GetHeight());
+                    numberLocation.X - 0.5f * f.Size, numberLocation.Y + f.GetHeight(),
+                    numberLocation.X + 2.5f * f.Size, numberLocation.Y + f.GetHeight());
                 g.DrawString(m_elevs[i, 0].ToString("#0.00"), f, sb,
-                    numberLocation.X - 0.5f * (float)f.Size, numberLocation.Y + f.GetHeight(), StringFormat.GenericTypographic);
+                    numberLocation.X - 0.5f * f.Size, numberLocation.Y + f.GetHeight(), StringFormat.GenericTypographic);
 
                 //土层编号：孔间区域平均高度大于20才绘制
                 for (int j = 0; j < m_layerCount; j++)
@@ -188,7 +185,6 @@ namespace FenteRa
                         }
                     }
                 }
-                numsFont.Dispose();
             }
 
             //绘制竖向标尺
@@ -219,25 +215,24 @@ namespace FenteRa
             //绘制孔间距线条
             for (int i = 0; i < m_holeCount - 1; i++)
             {
-                g.DrawLine(p2, GetOffsetX2(i) + m_imgX, (float)this.ClientRectangle.Height * 0.95f + m_imgY,
-                    GetOffsetX1(i + 1) + m_imgX, (float)this.ClientRectangle.Height * 0.95f + m_imgY);
-                g.DrawLine(p2, GetOffsetX2(i) + m_imgX, (float)this.ClientRectangle.Height * 0.94f + m_imgY,
-                    GetOffsetX2(i) + m_imgX, (float)this.ClientRectangle.Height * 0.96f + m_imgY);
-                g.DrawLine(p2, GetOffsetX1(i + 1) + m_imgX, (float)this.ClientRectangle.Height * 0.94f + m_imgY,
-                    GetOffsetX1(i + 1) + m_imgX, (float)this.ClientRectangle.Height * 0.96f + m_imgY);
+                g.DrawLine(p2, GetOffsetX2(i) + m_imgX, this.ClientRectangle.Height * 0.95f + m_imgY,
+                    GetOffsetX1(i + 1) + m_imgX, this.ClientRectangle.Height * 0.95f + m_imgY);
+                g.DrawLine(p2, GetOffsetX2(i) + m_imgX, this.ClientRectangle.Height * 0.94f + m_imgY,
+                    GetOffsetX2(i) + m_imgX, this.ClientRectangle.Height * 0.96f + m_imgY);
+                g.DrawLine(p2, GetOffsetX1(i + 1) + m_imgX, this.ClientRectangle.Height * 0.94f + m_imgY,
+                    GetOffsetX1(i + 1) + m_imgX, this.ClientRectangle.Height * 0.96f + m_imgY);
 
                 g.DrawString(GetHoleDistance(i).ToString("F2"), f, sb,
-                    (GetOffsetX2(i) + GetOffsetX1(i + 1)) / 2f + m_imgX - (float)f.Size * 2f, (float)this.ClientRectangle.Height * 0.93f + m_imgY);
+                    (GetOffsetX2(i) + GetOffsetX1(i + 1)) / 2f + m_imgX - f.Size * 2f, this.ClientRectangle.Height * 0.93f + m_imgY);
             }
 
             //划定区域功能
             if (mouseRegionOfHole > -1 && mouseRegionOfLayer > -1)
             {
                 Pen p = new Pen(Color.Yellow, 2.0F);
-                double d = (double)this.ClientRectangle.Height;
                 // Uses the same scale as GetOffsetY, so the yellow outline matches the selected
                 // layer between hole i's lines j and j+1.
-                double HighLight = (m_elevs[mouseRegionOfHole, mouseRegionOfLayer] - m_elevs[mouseRegionOfHole, mouseRegionOfLayer + 1]) * 0.7 * d / d1;
+                double HighLight = (m_elevs[mouseRegionOfHole, mouseRegionOfLayer] - m_elevs[mouseRegionOfHole, mouseRegionOfLayer + 1]) * 0.7 * this.ClientRectangle.Height / d1;
                 rc = new RectangleF(GetOffsetX1(mouseRegionOfHole) + m_imgX, GetOffsetY(mouseRegionOfHole, mouseRegionOfLayer) + m_imgY,
                     (float)holeWidth, (float)HighLight);
                 g.DrawRectangle(p, GetOffsetX1(mouseRegionOfHole) + m_imgX, GetOffsetY(mouseRegionOfHole, mouseRegionOfLayer) + m_imgY,
@@ -312,8 +307,7 @@ namespace FenteRa
                 // Splitting with RemoveEmptyEntries collapses the double spaces that SaveData2File
                 // writes. A blank line becomes an empty array but is still added, which keeps the
                 // block indexing intact.
-                string[] temp = str.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
-                dataList.Add(temp);
+                dataList.Add(str.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries));
             }
 
             // The first line must hold the hole count and the layer count. These are static
@@ -364,8 +358,7 @@ namespace FenteRa
         /// </summary>
         public float GetOffsetX1(int holeIndex)
         {
-            double x1 = this.Width * 0.2 + holeIndex * (holeDistance + holeWidth);
-            return (float)x1;
+            return (float)(this.Width * 0.2 + holeIndex * (holeDistance + holeWidth));
         }
 
         public float GetOffsetX2(int holeIndex)
@@ -382,10 +375,9 @@ namespace FenteRa
         public float GetOffsetY(int holeIndex, int layerIndex)
         {
             double num = m_Top - m_Bottom;
-            double h = (double)this.ClientRectangle.Height;
-            double y = h * 0.2 +
-                (m_Top - m_elevs[holeIndex, layerIndex]) * 0.7 * h / num;
-            return (float)y;
+            double h = this.ClientRectangle.Height;
+            return (float)(h * 0.2 +
+                (m_Top - m_elevs[holeIndex, layerIndex]) * 0.7 * h / num);
         }
 
         /// <summary>
@@ -426,8 +418,7 @@ namespace FenteRa
                 }
             }
 
-            Color col = Color.FromArgb(83, r, g, b);
-            return col;
+            return Color.FromArgb(83, r, g, b);
         }
 
         protected override void OnLoad(EventArgs e)
@@ -452,8 +443,8 @@ namespace FenteRa
 
         protected override void OnResize(EventArgs e)
         {
-            float wScale = (float)Width / (float)m_szInit.Width;
-            float hScale = (float)Height / (float)m_szInit.Height;
+            float wScale = (float)Width / m_szInit.Width;
+            float hScale = (float)Height / m_szInit.Height;
             //调整后控件的坐标和大小
             foreach (KeyValuePair<Control, Rectangle> ctl in m_dicSize)
             {
@@ -486,8 +477,8 @@ namespace FenteRa
         {
             if (e.Button == MouseButtons.Middle)
             {
-                float x = (float)e.X - m_mouseDown.X;
-                float y = (float)e.Y - m_mouseDown.Y;
+                float x = e.X - m_mouseDown.X;
+                float y = e.Y - m_mouseDown.Y;
                 // The pan offset is divided by the zoom because m_imgX and m_imgY are applied
                 // before the scale transform.
                 m_imgX = m_PtStart.X + x / m_zoom;
@@ -525,7 +516,6 @@ namespace FenteRa
         private void DynamicEdit_MouseWheel(object sender, MouseEventArgs e)
         {
             float m_zoom2 = m_zoom;
-            Point startPoint = new Point(e.X, e.Y);
             Rectangle rect = default(Rectangle);
             if (e.Delta == 120)
                 m_zoom *= 1.2f;
@@ -534,15 +524,14 @@ namespace FenteRa
                 m_zoom *= 0.8f;
 
             m_rect = this.ClientRectangle;
-            IntPtr tempWindow = FindWindow(null, "Form1");
-            GetWindowRect(tempWindow, ref rect);
+            GetWindowRect(FindWindow(null, "Form1"), ref rect);
 
             int oldx, oldy;
             float oldcx, oldcy;
             float newcx, newcy;
 
-            oldx = startPoint.X - m_rect.Left;
-            oldy = startPoint.Y - m_rect.Top;
+            oldx = e.X - m_rect.Left;
+            oldy = e.Y - m_rect.Top;
             oldcx = oldx / m_zoom2;
             oldcy = oldy / m_zoom2;
             newcx = oldx / m_zoom;
@@ -634,14 +623,12 @@ namespace FenteRa
                 // its layers start at i*(L+2)+2. The +2 per block also accounts for the blank line
                 // that SaveData2File writes after each hole. Example: with L 3, hole 1 starts at
                 // line 6.
-                double zhenziWater = double.Parse(dataList[i * (m_layerCount + 2) + 1][0]);
-                m_elevs[i, 0] = zhenziWater;
+                m_elevs[i, 0] = double.Parse(dataList[i * (m_layerCount + 2) + 1][0]);
                 for (int j = 0; j < m_layerCount; j++)
                 {
                     // Field 1 of a layer line is read as the thickness; field 0 of the info line
                     // is read as the ground elevation.
-                    double hi = double.Parse(dataList[i * (m_layerCount + 2) + 2 + j][1]);
-                    m_elevs[i, j + 1] = m_elevs[i, j] - hi;
+                    m_elevs[i, j + 1] = m_elevs[i, j] - double.Parse(dataList[i * (m_layerCount + 2) + 2 + j][1]);
                 }
             }
             // SetTopAndBottom has to run after m_elevs is filled, and SetWidthAndDistance before
@@ -709,9 +696,7 @@ namespace FenteRa
             double y2 = double.Parse(dataList[(i + 1) * (m_layerCount + 2) + 1][3]);
             double a = x1 - x2;
             double b = y1 - y2;
-            double distance = Math.Sqrt(a * a + b * b);     //钻孔与钻孔之间的水平距离
-
-            return distance;
+            return Math.Sqrt(a * a + b * b);     //钻孔与钻孔之间的水平距离
         }
 
         public List<string[]> GetList()
