@@ -232,11 +232,11 @@ namespace FenteRa
                 Pen p = new Pen(Color.Yellow, 2.0F);
                 // Uses the same scale as GetOffsetY, so the yellow outline matches the selected
                 // layer between hole i's lines j and j+1.
-                double HighLight = (m_elevs[mouseRegionOfHole, mouseRegionOfLayer] - m_elevs[mouseRegionOfHole, mouseRegionOfLayer + 1]) * 0.7 * this.ClientRectangle.Height / d1;
+                double highLightHi = (m_elevs[mouseRegionOfHole, mouseRegionOfLayer] - m_elevs[mouseRegionOfHole, mouseRegionOfLayer + 1]) * 0.7 * this.ClientRectangle.Height / d1;
                 rc = new RectangleF(GetOffsetX1(mouseRegionOfHole) + m_imgX, GetOffsetY(mouseRegionOfHole, mouseRegionOfLayer) + m_imgY,
-                    (float)holeWidth, (float)HighLight);
+                    (float)holeWidth, (float)highLightHi);
                 g.DrawRectangle(p, GetOffsetX1(mouseRegionOfHole) + m_imgX, GetOffsetY(mouseRegionOfHole, mouseRegionOfLayer) + m_imgY,
-                    (float)holeWidth, (float)HighLight);
+                    (float)holeWidth, (float)highLightHi);
                 p.Dispose();
             }
             p1.Dispose();
@@ -288,8 +288,8 @@ namespace FenteRa
 
             // The limit is placed one step (num = 2) below the rounded bottom, so the last tick
             // always reaches at least the lowest hole bottom.
-            double ro = this.ClientRectangle.Height * 0.2 + (m_Top - BottomInt + num) * 0.7 * this.ClientRectangle.Height / d1;
-            while (result.Last() < ro)
+            double limit = this.ClientRectangle.Height * 0.2 + (m_Top - BottomInt + num) * 0.7 * this.ClientRectangle.Height / d1;
+            while (result.Last() < limit)
             {
                 result.Add(this.ClientRectangle.Height * 0.2 + (m_Top - TopInt + num) * 0.7 * this.ClientRectangle.Height / d1);
                 num += 2;
@@ -515,7 +515,7 @@ namespace FenteRa
         /// </summary>
         private void DynamicEdit_MouseWheel(object sender, MouseEventArgs e)
         {
-            float m_zoom2 = m_zoom;
+            float oldZoom = m_zoom;
             Rectangle rect = default(Rectangle);
             if (e.Delta == 120)
                 m_zoom *= 1.2f;
@@ -532,8 +532,8 @@ namespace FenteRa
 
             oldx = e.X - m_rect.Left;
             oldy = e.Y - m_rect.Top;
-            oldcx = oldx / m_zoom2;
-            oldcy = oldy / m_zoom2;
+            oldcx = oldx / oldZoom;
+            oldcy = oldy / oldZoom;
             newcx = oldx / m_zoom;
             newcy = oldy / m_zoom;//计算新位置下以老大小为尺度的坐标
 
