@@ -78,9 +78,9 @@ namespace FenteRa
                 for (int j = 0; j < m_layerCount; j++)
                 {
                     //定义连接当前钻孔i相邻土层之间的区域
-                    HatchBrush hb1 = new HatchBrush(HatchStyle.DiagonalCross, SetSoilColor(j, m_layerCount), Color.Black);
-                    HatchBrush hb2 = new HatchBrush(HatchStyle.LargeCheckerBoard, SetSoilColor(j, m_layerCount), Color.Black);
-                    HatchBrush hb3 = new HatchBrush(HatchStyle.Divot, SetSoilColor(j, m_layerCount), Color.Black);
+                    HatchBrush hb1 = new HatchBrush(HatchStyle.DiagonalCross, GetSoilColor(j, m_layerCount), Color.Black);
+                    HatchBrush hb2 = new HatchBrush(HatchStyle.LargeCheckerBoard, GetSoilColor(j, m_layerCount), Color.Black);
+                    HatchBrush hb3 = new HatchBrush(HatchStyle.Divot, GetSoilColor(j, m_layerCount), Color.Black);
                     HatchBrush[] hb = new HatchBrush[3] { hb1, hb2, hb3 };
 
                     // Bands are filled only between a hole and the next one, so the last hole has
@@ -386,7 +386,7 @@ namespace FenteRa
         /// 0 (red end). 1021.9 rather than 1022 keeps the last value from dropping below 0 after
         /// truncation. Alpha 83 lets the hatch and background show through.
         /// </summary>
-        public Color SetSoilColor(int iLayer, int nLayer)
+        public Color GetSoilColor(int iLayer, int nLayer)
         {
             int r = 0, g = 0, b = 0;
             if (nLayer == 1)
