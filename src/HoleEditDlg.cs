@@ -16,8 +16,8 @@ namespace FenteRa
             // Fields 0-3 of a hole's info line, in file order, each with its label.
             TextBox[] boxes = { holeElev, waterElev, hole_X, hole_Y };
             Label[] labels = { label1, label2, label3, label4 };
-            double[] values = new double[4];
-            for (int i = 0; i < 4; i++)
+            double[] values = new double[boxes.Length];
+            for (int i = 0; i < boxes.Length; i++)
             {
                 try
                 {
@@ -34,7 +34,7 @@ namespace FenteRa
             DynamicEdit owner = (DynamicEdit)this.Owner;
             Point selected = owner.GetSelectedLayer();
             string[] line = owner.GetList()[selected.X * (owner.GetLayerCount() + 2) + 1];
-            for (int i = 0; i < 4; i++)
+            for (int i = 0; i < boxes.Length; i++)
             {
                 line[i] = values[i].ToString();
             }

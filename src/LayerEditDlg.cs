@@ -32,7 +32,7 @@ namespace FenteRa
         {
             dataGridView1.EndEdit();
             string[] values = new string[9];
-            for (int i = 0; i < 9; i++)
+            for (int i = 0; i < values.Length; i++)
             {
                 object cell = dataGridView1.Rows[i].Cells[1].Value;
                 values[i] = cell == null ? "" : cell.ToString().Trim();
@@ -50,7 +50,7 @@ namespace FenteRa
             DynamicEdit owner = (DynamicEdit)this.Owner;
             Point selected = owner.GetSelectedLayer();
             string[] line = owner.GetList()[selected.X * (owner.GetLayerCount() + 2) + 2 + selected.Y];
-            for (int i = 0; i < 9; i++)
+            for (int i = 0; i < values.Length; i++)
             {
                 line[i] = values[i];
             }
