@@ -64,7 +64,6 @@ namespace FenteRa
                 float x1 = GetOffsetX1(i);
                 float y1 = GetOffsetY(i, 0);
                 float x2 = GetOffsetX2(i);
-                float y2 = GetOffsetY(i, m_layerCount);
                 // The hole height uses the same 0.7*height/(m_Top - m_Bottom) scale as GetOffsetY,
                 // so the rectangle meets the first and last layer lines exactly.
                 double holeHi = (m_elevs[i, 0] - m_elevs[i, m_layerCount]) * 0.7 * this.ClientRectangle.Height / d1;
